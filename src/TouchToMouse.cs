@@ -1,0 +1,17 @@
+using UnityEngine;
+
+public class TouchToMouse : MonoBehaviour {
+	void Update() {
+		Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
+		foreach (Touch touch in Input.touches) {
+			RaycastHit hit;
+			if (Physics.Raycast(ray, out hit)) {   //will emulate mouse functions
+				// Only a touch's Began phase sends OnMouseDown, so held touches fire once.
+				if (touch.phase == TouchPhase.Began) {
+					hit.transform.gameObject.SendMessage("OnMouseDown");
+				}
+				
+			}
+		}
+	}
+}
