@@ -124,6 +124,8 @@ public class GameController : MonoBehaviour {
 
 		} else if (PlayerPrefs.GetString ("RaceType") == "time") {
 
+			// A timed race lost before must not keep this one from paying.
+			PlayerPrefs.SetString ("lose", "");
 			posText.transform.parent.gameObject.SetActive (false);
 			lapText.transform.parent.gameObject.SetActive (false);
 
@@ -409,20 +411,22 @@ public class GameController : MonoBehaviour {
 
 		yield return new WaitForSeconds (1f);
 		position.Add(tempInstances[0].GetChild(0));
-		position.Add(tempInstances[1].GetChild(0));
-		position.Add(tempInstances[2].GetChild(0));
+		// A rival race has only the one rival.
+		if (PlayerPrefs.GetString ("RaceType") != "rival") {
+			position.Add(tempInstances[1].GetChild(0));
+			position.Add(tempInstances[2].GetChild(0));
+		}
 		position.Add(player);
 		// After sorting, index 0 is the leader. pos keeps these names for GameOver.
 		position = chkLap (position);
 
-		pos [0] = position[0].name;
-		pos [1] = position[1].name;
-		pos [2] = position[2].name;
-		pos [3] = position[3].name;
+		for (int i = 0; i < position.Count; i++) {
+			pos [i] = position[i].name;
+		}
 		
-		for (int i = 0; i < pos.Length; i++) {
+		for (int i = 0; i < position.Count; i++) {
 			if (pos [i] == "Player" || pos [i] == "Player1") {
-				posText.text = (i + 1).ToString () + "/4";
+				posText.text = (i + 1).ToString () + "/" + position.Count.ToString ();
 			}
 		}
 		position.Clear ();
