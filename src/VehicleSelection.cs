@@ -821,8 +821,7 @@ public class VehicleSelection : MonoBehaviour
 				// Neon footer children 1 to 4 act as upgrade buttons: 1 engine, 2 nitrous, 3 the
 				// "Fire" keys that feed handling, 4 armour. Keys take selectedVehicle + 1 as
 				// suffix, so index 0 reads "EngineCost1", "LevelEngine1" and so on. If the car is
-				// not owned, no branch runs and no sound plays, but selectedNeon is still set
-				// below.
+				// not owned, only the error clip plays, and selectedNeon is still set below.
 				if(PlayerPrefs.GetInt("Vehicle"+(selectedVehicle+1).ToString()) == 1 && selectedVehicle == 0){
 					// An upgrade needs the car to be owned (its one-based "Vehicle" key at 1),
 					// TotalEarning of at least the current cost, and a level below 10. Each
@@ -926,6 +925,8 @@ public class VehicleSelection : MonoBehaviour
 					}else{
 						audio.PlayOneShot(error);
 					}
+				}else{
+					audio.PlayOneShot(error);
 				}
                 selectedNeon = 1;
             }
@@ -1028,6 +1029,8 @@ public class VehicleSelection : MonoBehaviour
 					}else{
 						audio.PlayOneShot(error);
 					}
+				}else{
+					audio.PlayOneShot(error);
 				}
                 selectedNeon = 2;
             }
@@ -1130,6 +1133,8 @@ public class VehicleSelection : MonoBehaviour
 					}else{
 						audio.PlayOneShot(error);
 					}
+				}else{
+					audio.PlayOneShot(error);
 				}
                 selectedNeon = 3;
             }
@@ -1221,6 +1226,8 @@ public class VehicleSelection : MonoBehaviour
 					}else{
 						audio.PlayOneShot(error);
 					}
+				}else{
+					audio.PlayOneShot(error);
 				}
                 selectedNeon = 4;
             }
