@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -37,8 +38,9 @@ static class Session
 
     public static T Get<T>(string name) where T : class => GameObject.Find(name).GetComponent<T>();
     public static bool Active(string name) => GameObject.Find(name) != null;
-    public static string Text(string name) => Get<UnityEngine.UI.Text>(name).text;
+    public static string Text(string name) => Get<Text>(name).text;
     public static GameObject Car => GameObject.FindGameObjectWithTag("Player");
     public static Waypoints Way => Car.GetComponent<Waypoints>();
+    public static Text Row(int child) => Get<GameController>("GameController").gameOver.GetChild(child).GetComponent<Text>();
     public static Transform Canvas(int child) => GameObject.Find("Canvas").transform.GetChild(child);
 }
