@@ -48,7 +48,7 @@ public static class Levels
     static Camera MainCamera(float x, float y, float z) => Make("Main Camera", null, x, y, z, "MainCamera", true, typeof(Camera)).Get<Camera>();
 
     static GameObject[] Cars(Object parent, bool showFirst) => Enumerable.Range(1, 8)
-        .Select(i => Make("Car" + i, parent, 0, 0, 50, "Untagged", showFirst && i == 1, typeof(VehicleParent))).ToArray();
+        .Select(i => Make("Car" + i, parent, 0, 0, 50, "Untagged", showFirst && i == 1, typeof(VehicleParent), typeof(SpriteRenderer))).ToArray();
 
     static void Splash() => Make("splash", null, 0, 0, 0, "Untagged", true, typeof(splash));
 
@@ -155,7 +155,7 @@ public static class Levels
         ring.radius = 3;
         GameObject sphere = Make("sphere", null, 0, 0, 3);
         string[] types = { "full", "rival", "time" };
-        ring.obj = types.Select(t => Make(t + " race", ring, 0, 0, 0, "Untagged", true, typeof(SpriteRenderer), typeof(ScreenDistance), typeof(selectRace))
+        ring.obj = types.Select((t, i) => Make(t + " race", ring, 3 * Mathf.Sin(2 * Mathf.PI * i / 3), 0, 3 * Mathf.Cos(2 * Mathf.PI * i / 3), "Untagged", true, typeof(SpriteRenderer), typeof(ScreenDistance), typeof(selectRace))
             .With(g => { g.transform.localScale = new Vector3(0.7f, 0.7f, 1); g.Get<ScreenDistance>().sphere = sphere; g.Get<selectRace>().raceType = t; })).ToArray();
         camera.gameObject.AddComponent<TouchToMouse>();
         camera.gameObject.AddComponent<swipeRing>().ring = ring;

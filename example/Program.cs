@@ -69,7 +69,7 @@ public static class Play
             case "drive" when words.Length == 2 && int.TryParse(words[1], out int n): return Drive(n);
             case "turn": return Turn();
             case "load": return Engine.Load(rest) ? null : "there is no level " + rest;
-            case "show": return string.Join(Environment.NewLine, Show());
+            case "show": return Show().Any() ? string.Join(Environment.NewLine, Show()) : "nothing shows";
         }
         return "unknown command: " + line.Trim() + " (wait S, tap NAME, swipe left|right, click NAME, key KEY [S], drive N, turn, load LEVEL, show)";
     }
