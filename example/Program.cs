@@ -28,7 +28,8 @@ public static class Play
             if (Console.IsInputRedirected) Console.WriteLine("> " + line);
             string answer = Run(line);
             Flush();
-            if (answer != null) Console.WriteLine(answer);
+            foreach (string text in answer == null ? new string[0] : answer.Split(Environment.NewLine)) Write(text);
+            Flush();
         }
         Flush();
     }
@@ -68,7 +69,7 @@ public static class Play
                 Key(key, hold); return null;
             case "drive" when words.Length == 2 && int.TryParse(words[1], out int n): return Drive(n);
             case "turn": return Turn();
-            case "load": return Engine.Load(rest) ? null : "there is no level " + rest;
+            case "load": Engine.Load(rest); return null;
             case "show": return Show().Any() ? string.Join(Environment.NewLine, Show()) : "nothing shows";
         }
         return "unknown command: " + line.Trim() + " (wait S, tap NAME, swipe left|right, click NAME, key KEY [S], drive N, turn, load LEVEL, show)";

@@ -226,7 +226,8 @@ namespace UnityEngine
         }
 
         /// <summary>Copies the whole hierarchy: each component member-wise (its lists and arrays
-        /// copied too), bound to the new object; the root is named "(Clone)" and has no parent.</summary>
+        /// copied too), bound to the new object; the root is named "(Clone)", has no parent and
+        /// stands where the original does unless told otherwise.</summary>
         internal static Object Clone(Object original, Vector3? position, Quaternion? rotation)
         {
             GameObject source = original as GameObject ?? ((Component)original).gameObject;
@@ -236,8 +237,8 @@ namespace UnityEngine
             GameObject copy = CopyTree(source, null, map);
             building = wasBuilding;
             copy.name = source.name + "(Clone)";
-            if (position.HasValue) copy.transform.position = position.Value;
-            if (rotation.HasValue) copy.transform.rotation = rotation.Value;
+            copy.transform.position = position ?? source.transform.position;
+            copy.transform.rotation = rotation ?? source.transform.rotation;
             AwakeAll(copy);
             return map[original];
         }
