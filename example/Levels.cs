@@ -35,17 +35,16 @@ public static class Levels
         if (parent != null) g.transform.parent = (parent as GameObject ?? ((Component)parent).gameObject).transform;
         g.transform.position = new Vector3(x, y, z);
         g.SetActive(active);
-        foreach (System.Type t in parts) typeof(GameObject).GetMethod("AddComponent").MakeGenericMethod(t).Invoke(g, null);
+        foreach (System.Type t in parts) g.AddComponent(t);
         return g;
     }
 
-    public static T Get<T>(this GameObject g) where T : class => g.GetComponent<T>();
     static GameObject Button(string name, Object parent, float x, float y, string tag = "Untagged", bool active = true, float z = 0) =>
         Make(name, parent, x, y, z, tag, active, typeof(BoxCollider), typeof(SpriteRenderer));
     static GameObject Label(string name, Object parent, string text = "", bool active = true) =>
-        Make(name, parent, 0, 0, 0, "Untagged", active, typeof(Text)).With(g => g.Get<Text>().text = text);
+        Make(name, parent, 0, 0, 0, "Untagged", active, typeof(Text)).With(g => g.GetComponent<Text>().text = text);
     static GameObject With(this GameObject g, System.Action<GameObject> set) { set(g); return g; }
-    static Camera MainCamera(float x, float y, float z) => Make("Main Camera", null, x, y, z, "MainCamera", true, typeof(Camera)).Get<Camera>();
+    static Camera MainCamera(float x, float y, float z) => Make("Main Camera", null, x, y, z, "MainCamera", true, typeof(Camera)).GetComponent<Camera>();
 
     static GameObject[] Cars(Object parent, bool showFirst) => Enumerable.Range(1, 8)
         .Select(i => Make("Car" + i, parent, 0, 0, 50, "Untagged", showFirst && i == 1, typeof(VehicleParent), typeof(SpriteRenderer))).ToArray();
@@ -66,8 +65,8 @@ public static class Levels
         Button("no", quit.transform, 1.5f, 0, z: -1);
         GameObject[] cars = Cars(null, false);
         GameObject control = Make("globalcontrol", null, 0, 0, 0, "Untagged", true, typeof(ControlScript));
-        control.Get<ControlScript>().vehicles = new GameObject[8];
-        Menu menu = Make("Menu", null, 0, 0, 0, "Untagged", true, typeof(Menu)).Get<Menu>();
+        control.GetComponent<ControlScript>().vehicles = new GameObject[8];
+        Menu menu = Make("Menu", null, 0, 0, 0, "Untagged", true, typeof(Menu)).GetComponent<Menu>();
         menu.Camra = camera;
         menu.main = main.transform;
         menu.quit = quit.transform;
@@ -79,14 +78,14 @@ public static class Levels
     static void VehicleSelection()
     {
         Camera hud = MainCamera(0, 0, -10);
-        VehicleSelection v = Make("VehicleSelection", null, 0, 0, 0, "Untagged", true, typeof(VehicleSelection), typeof(AudioSource)).Get<VehicleSelection>();
+        VehicleSelection v = Make("VehicleSelection", null, 0, 0, 0, "Untagged", true, typeof(VehicleSelection), typeof(AudioSource)).GetComponent<VehicleSelection>();
         v.HudCamera = hud;
         v.List = Cars(null, true);
         v.dumycars = Cars(Make("dumycars").transform, true).Select(c => c.transform).ToArray();
         v.globalcontrol = Make("globalcontrol", null, 0, 0, 0, "Untagged", true, typeof(ControlScript)).transform;
         v.globalcontrol.GetComponent<ControlScript>().vehicles = (GameObject[])v.List.Clone();
         v.followMe = Make("followMe", null, 0, 0, 50).transform;
-        Make("CarCamera", null, 0, 0, 40, "Untagged", true, typeof(Camera), typeof(SmoothFollow)).Get<SmoothFollow>().target = v.followMe;
+        Make("CarCamera", null, 0, 0, 40, "Untagged", true, typeof(Camera), typeof(SmoothFollow)).GetComponent<SmoothFollow>().target = v.followMe;
         v.upgrade = Clip("upgrade"); v.error = Clip("error"); v.adio = Clip("camera shutter");
         v.selectbuttonaudio = Clip("select"); v.audiounlockbuttonyes = Clip("unlock");
         v.hideSpecs = Button("hideSpecs", null, -7, 2).transform;
@@ -150,13 +149,13 @@ public static class Levels
     {
         Camera camera = MainCamera(0, 0, 13);
         camera.transform.rotation = Quaternion.Euler(0, 180, 0);
-        Origin ring = Make("ring", null, 0, 0, 0, "Untagged", true, typeof(Origin)).Get<Origin>();
+        Origin ring = Make("ring", null, 0, 0, 0, "Untagged", true, typeof(Origin)).GetComponent<Origin>();
         ring.numberofPoints = 3;
         ring.radius = 3;
         GameObject sphere = Make("sphere", null, 0, 0, 3);
         string[] types = { "full", "rival", "time" };
         ring.obj = types.Select((t, i) => Make(t + " race", ring, 3 * Mathf.Sin(2 * Mathf.PI * i / 3), 0, 3 * Mathf.Cos(2 * Mathf.PI * i / 3), "Untagged", true, typeof(SpriteRenderer), typeof(ScreenDistance), typeof(selectRace))
-            .With(g => { g.transform.localScale = new Vector3(0.7f, 0.7f, 1); g.Get<ScreenDistance>().sphere = sphere; g.Get<selectRace>().raceType = t; })).ToArray();
+            .With(g => { g.transform.localScale = new Vector3(0.7f, 0.7f, 1); g.GetComponent<ScreenDistance>().sphere = sphere; g.GetComponent<selectRace>().raceType = t; })).ToArray();
         camera.gameObject.AddComponent<TouchToMouse>();
         camera.gameObject.AddComponent<swipeRing>().ring = ring;
     }
@@ -176,33 +175,33 @@ public static class Levels
                 GameObject point = Make(name, track, r * Mathf.Sin(a), 0, r - r * Mathf.Cos(a), "Untagged", true, typeof(BoxCollider));
                 point.layer = 11;
                 point.transform.localScale = new Vector3(4, 4, 4);
-                point.Get<BoxCollider>().isTrigger = true;
+                point.GetComponent<BoxCollider>().isTrigger = true;
             }
             GameObject grid = Make("Grid" + t, grids);
             for (int s = 0; s < 4; s++) Make("Slot" + (s + 1), grid, -6 - 4 * s, 0, 0).transform.rotation = Quaternion.Euler(0, 90, 0);
             Make("Map" + t, maps, 0, 0, 0, "Untagged", false, typeof(SpriteRenderer));
         }
         GameObject perks = Make("Perks", null, 0, 0, 0, "Untagged", true, typeof(WPSetting));
-        perks.Get<WPSetting>().enabled = false;
+        perks.GetComponent<WPSetting>().enabled = false;
         for (int i = 1; i <= 10; i++)
-            Make("Perk" + i, perks, 0, 0, 0, "perk", true, typeof(BoxCollider), typeof(SpriteRenderer)).With(g => g.Get<BoxCollider>().isTrigger = true);
+            Make("Perk" + i, perks, 0, 0, 0, "perk", true, typeof(BoxCollider), typeof(SpriteRenderer)).With(g => g.GetComponent<BoxCollider>().isTrigger = true);
         GameObject prefabs = Make("Prefabs", active: false);
         Transform[] rivals = new Transform[3];
         for (int i = 0; i < 3; i++)
         {
             rivals[i] = Make("Rival" + (i + 1), prefabs).transform;
-            Waypoints w = Car("RivalCar", rivals[i], "Untagged").Get<Waypoints>();
+            Waypoints w = Car("RivalCar", rivals[i], "Untagged").GetComponent<Waypoints>();
             w.speed = 30 + 2 * i;
         }
         GameObject car = Car("Car", null, "Player", typeof(lap), typeof(wrongWay), typeof(Perk), typeof(VehicleParent), typeof(stickwith));
-        csLaserFireController laser = Make("Laser", car, 0, 0, 0, "Untagged", true, typeof(csLaserFireController)).Get<csLaserFireController>();
-        laser.ContinueLaser = new[] { Make("LaserBeam", laser, 0, 0, 0, "Untagged", true, typeof(csLaser_ContinueFiring)).Get<csLaser_ContinueFiring>() };
-        laser.ReflectLaser = new[] { Make("MirrorBeam", laser, 0, 0, 0, "Untagged", true, typeof(csLaser_MirrorReflect)).Get<csLaser_MirrorReflect>() };
+        csLaserFireController laser = Make("Laser", car, 0, 0, 0, "Untagged", true, typeof(csLaserFireController)).GetComponent<csLaserFireController>();
+        laser.ContinueLaser = new[] { Make("LaserBeam", laser, 0, 0, 0, "Untagged", true, typeof(csLaser_ContinueFiring)).GetComponent<csLaser_ContinueFiring>() };
+        laser.ReflectLaser = new[] { Make("MirrorBeam", laser, 0, 0, 0, "Untagged", true, typeof(csLaser_MirrorReflect)).GetComponent<csLaser_MirrorReflect>() };
 
         GameObject canvas = Make("Canvas");
         Label("lapText", Make("lapPanel", canvas), "0/3");
         Label("posText", Make("posPanel", canvas));
-        timer clock = Label("timer", canvas).With(g => g.AddComponent<timer>().enabled = false).Get<timer>();
+        timer clock = Label("timer", canvas).With(g => g.AddComponent<timer>().enabled = false).GetComponent<timer>();
         for (int i = 3; i <= 10; i++) Make("HUD" + i, canvas);
         Label("wrongWay", canvas, "WRONG WAY", false);
         Make("panel12", canvas, active: false);
@@ -224,28 +223,28 @@ public static class Levels
         Make("MapCamera", null, 0, 1500, 0, "Untagged", true, typeof(Camera));
         Make("mappointerPlayer", null, 0, 900, 0, "Untagged", true, typeof(SpriteRenderer));
         Make("CamAngles").With(g => Make("angle1", g, 0, 10, -10));
-        Camera gunCamera = Make("GunCamera", null, 38, 5, -10, "Untagged", true, typeof(Camera)).Get<Camera>();
+        Camera gunCamera = Make("GunCamera", null, 38, 5, -10, "Untagged", true, typeof(Camera)).GetComponent<Camera>();
         gunCamera.enabled = false;
-        fire view = Make("UIController", null, 0, 0, 0, "Untagged", true, typeof(fire)).Get<fire>();
+        fire view = Make("UIController", null, 0, 0, 0, "Untagged", true, typeof(fire)).GetComponent<fire>();
         view.followCamera = follow;
         view.gunCamera = gunCamera;
 
         GameObject holder = Make("TurretHolder", null, 38, 0, -10, "Untagged", true, typeof(Respawn));
-        EnemyAI turret = Make("Turret", holder, 38, 0, -10, "Untagged", true, typeof(EnemyAI)).Get<EnemyAI>();
+        EnemyAI turret = Make("Turret", holder, 38, 0, -10, "Untagged", true, typeof(EnemyAI)).GetComponent<EnemyAI>();
         Make("RocketBarrel", Make("Launcher", turret, 38, 1, -10), 38, 1, -9);
         GameObject gun = Make("Gun", turret, 38, 2, -10, "Untagged", true, typeof(lookAt));
-        gun.Get<lookAt>().target = car.transform;
+        gun.GetComponent<lookAt>().target = car.transform;
         Make("Muzzle", Make("Barrel", gun, 38, 2, -9), 38, 2, -8);
         GameObject range = Make("Range", turret, 38, 0, 0, "Untagged", true, typeof(chkRange), typeof(BoxCollider));
         range.transform.localScale = new Vector3(50, 10, 40);
-        range.Get<BoxCollider>().isTrigger = true;
+        range.GetComponent<BoxCollider>().isTrigger = true;
         turret.guns = new[] { gun.transform };
         turret.fireTime = 1;
         turret.waitBeforeNextFire = 0.5f;
         turret.bullet = Make("Bullet", prefabs, 0, 0, 0, "Untagged", true, typeof(Rigidbody), typeof(SpriteRenderer)).transform;
         turret.rocket = Make("Rocket", prefabs, 0, 0, 0, "Untagged", true, typeof(Rigidbody), typeof(SpriteRenderer)).transform;
 
-        GameController game = Make("GameController", null, 0, 0, 0, "Untagged", true, typeof(GameController)).Get<GameController>();
+        GameController game = Make("GameController", null, 0, 0, 0, "Untagged", true, typeof(GameController)).GetComponent<GameController>();
         game.enemyVehical = rivals;
         game.playerPosition = car.transform;
         game.track = tracks.transform;
@@ -254,9 +253,9 @@ public static class Levels
         game.map = maps.transform;
         game.timestart = clock.transform;
         game.gameOver = results.transform;
-        game.posText = GameObject.Find("posText").Get<Text>();
-        game.lapText = GameObject.Find("lapText").Get<Text>();
-        game.raceText = Make("raceText", Make("Countdown"), 0, 3, 0, "Untagged", true, typeof(TextMesh)).Get<TextMesh>();
+        game.posText = GameObject.Find("posText").GetComponent<Text>();
+        game.lapText = GameObject.Find("lapText").GetComponent<Text>();
+        game.raceText = Make("raceText", Make("Countdown"), 0, 3, 0, "Untagged", true, typeof(TextMesh)).GetComponent<TextMesh>();
         game.carmaterial = carMaterials;
         game.wheelmaterial = wheelMaterial;
         game.gameOverAdd = ad.transform;
@@ -267,8 +266,8 @@ public static class Levels
     {
         GameObject car = Make(name, parent, 0, 0, 0, tag, true, new[] { typeof(Rigidbody), typeof(BoxCollider), typeof(Waypoints) }.Concat(parts).ToArray());
         car.transform.localScale = new Vector3(2, 2, 2);
-        car.Get<Rigidbody>().isKinematic = true;
-        car.Get<Waypoints>().enabled = false;
+        car.GetComponent<Rigidbody>().isKinematic = true;
+        car.GetComponent<Waypoints>().enabled = false;
         return car;
     }
 
@@ -278,12 +277,12 @@ public static class Levels
         float[,] points = { { 0, 0 }, { 40, 0 }, { 40, 40 }, { 0, 40 } };
         for (int i = 0; i < 4; i++)
             Make("wp" + (i + 1), route, points[i, 0], 0, points[i, 1], "waypoints", true, typeof(BoxCollider))
-                .With(g => { g.transform.localScale = new Vector3(6, 6, 6); g.Get<BoxCollider>().isTrigger = true; });
+                .With(g => { g.transform.localScale = new Vector3(6, 6, 6); g.GetComponent<BoxCollider>().isTrigger = true; });
         GameObject car = Make("Car", null, -20, 0, 0, "Untagged", true, typeof(Rigidbody), typeof(BoxCollider), typeof(AI));
         car.transform.rotation = Quaternion.Euler(0, 90, 0);
         car.transform.localScale = new Vector3(2, 2, 2);
-        car.Get<AI>().speed = 20;
-        car.Get<AI>().waypoints = route.transform;
+        car.GetComponent<AI>().speed = 20;
+        car.GetComponent<AI>().waypoints = route.transform;
         Make("PoliceCar1", null, 0, 0, 12, "Untagged", true, typeof(Rigidbody), typeof(BoxCollider)).transform.localScale = new Vector3(6, 2, 2);
         Make("playerOnTrack", null, 100, 0, 0, "Untagged", true, typeof(playerOnTrack));
         Make("Ground", Make("MapPositions", null, 100, 0, 10), 100, 0, 10, "Untagged", true, typeof(BoxCollider)).transform.localScale = new Vector3(20, 1, 2);

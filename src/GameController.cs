@@ -424,7 +424,7 @@ public class GameController : MonoBehaviour {
 			pos [i] = position[i].name;
 		}
 		
-		for (int i = 0; i < position.Count; i++) {
+		for (int i = 0; i < pos.Length; i++) {
 			if (pos [i] == "Player" || pos [i] == "Player1") {
 				posText.text = (i + 1).ToString () + "/" + position.Count.ToString ();
 			}

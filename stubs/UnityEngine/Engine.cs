@@ -96,7 +96,7 @@ namespace UnityEngine
         static void Message(string name)
         {
             foreach (MonoBehaviour b in behaviours.ToArray())
-                if (b.started && b.enabled && b.gameObject.activeInHierarchy && behaviours.Contains(b)) Call(b, name, null);
+                if (b.started && b.enabled && b.gameObject.activeInHierarchy) Call(b, name, null);
         }
 
         internal static IEnumerable<BoxCollider> Colliders()
@@ -113,10 +113,11 @@ namespace UnityEngine
         {
             List<BoxCollider> all = Colliders().ToList();
             var now = new HashSet<(Collider, Collider)>();
-            foreach (BoxCollider a in all.Where(c => c.rigidbody != null))
-                foreach (BoxCollider b in all)
+            for (int i = 0; i < all.Count; i++)
+                for (int j = i + 1; j < all.Count; j++)
                 {
-                    if (a.gameObject == b.gameObject || (b.rigidbody != null && all.IndexOf(b) < all.IndexOf(a))) continue;
+                    BoxCollider a = all[i], b = all[j];
+                    if (a.gameObject == b.gameObject || (a.rigidbody == null && b.rigidbody == null)) continue;
                     a.Bounds(out Vector3 amin, out Vector3 amax);
                     b.Bounds(out Vector3 bmin, out Vector3 bmax);
                     if (amin.x >= bmax.x || bmin.x >= amax.x || amin.y >= bmax.y || bmin.y >= amax.y || amin.z >= bmax.z || bmin.z >= amax.z) continue;

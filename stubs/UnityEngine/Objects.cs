@@ -30,7 +30,7 @@ namespace UnityEngine
         public GameObject(string name)
         {
             objectName = name;
-            AddComponentOf(typeof(Transform));
+            AddComponent(typeof(Transform));
             Engine.objects.Add(this);
         }
 
@@ -53,8 +53,8 @@ namespace UnityEngine
             foreach (Component c in components) if (c is T t) return t;
             return null;
         }
-        public T AddComponent<T>() where T : Component => (T)AddComponentOf(typeof(T));
-        internal Component AddComponentOf(Type type)
+        public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));
+        public Component AddComponent(Type type)
         {
             Component c = (Component)Activator.CreateInstance(type, true);
             c.owner = this;
