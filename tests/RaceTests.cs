@@ -246,6 +246,9 @@ public class RaceTests
         Play.Wait(0.2f);
         Assert.True(Session.Active("Turret"));
         Assert.False(Session.Get<chkRange>("Range").inRange);
+        Play.Drive(10);
+        Play.Wait(12.7f);
+        Assert.Equal(2, Count("Rocket(Clone)"));
     }
 
     [Fact]

@@ -200,7 +200,7 @@ namespace UnityEngine
             foreach (Transform t in g.transform.children.ToArray()) AwakeAll(t.gameObject);
         }
 
-        /// <summary>An object made inactive stops its behaviours' coroutines and invokes.</summary>
+        /// <summary>An object made inactive stops its behaviours' coroutines; their invokes go on.</summary>
         internal static void Deactivated(GameObject g)
         {
             foreach (Component c in g.components) if (c is MonoBehaviour b) Stop(b);
@@ -210,12 +210,11 @@ namespace UnityEngine
         static void Stop(MonoBehaviour b)
         {
             foreach (Coroutine c in routines) if (c.owner == b) c.done = true;
-            invokes.RemoveAll(i => i.owner == b);
         }
 
         static void Forget(Component c)
         {
-            if (c is MonoBehaviour b) { behaviours.Remove(b); Stop(b); }
+            if (c is MonoBehaviour b) { behaviours.Remove(b); Stop(b); invokes.RemoveAll(i => i.owner == b); }
         }
 
         static void DestroyNow(GameObject g)
