@@ -185,7 +185,9 @@ public static class Play
             if (sprite == null && mesh == null && text == null) continue;
             Color colour = sprite != null ? sprite.color : text != null ? text.color : Color.white;
             string words = mesh != null ? mesh.text : text != null ? text.text : null;
-            yield return g.name + (words != null ? " \"" + words + "\"" : "") + (colour != Color.white ? " " + colour : "");
+            Vector3 scale = g.transform.localScale;
+            yield return g.name + (words != null ? " \"" + words + "\"" : "") + (colour != Color.white ? " " + colour : "")
+                + (Vector3.Distance(scale, Vector3.one) > 1e-5f ? " scale " + scale : "");
         }
     }
 }

@@ -131,7 +131,11 @@ namespace UnityEngine
     {
         readonly Dictionary<string, Color> colors = new Dictionary<string, Color>();
         public Material(string name) { objectName = name; }
-        public void SetColor(string propertyName, Color color) => colors[propertyName] = color;
+        public void SetColor(string propertyName, Color color)
+        {
+            colors[propertyName] = color;
+            Debug.Log("[colour] " + name + " " + propertyName + " " + color);
+        }
         public Color GetColor(string propertyName) => colors.TryGetValue(propertyName, out Color c) ? c : Color.white;
         public Color color { get => GetColor("_Color"); set => SetColor("_Color", value); }
     }
