@@ -70,7 +70,9 @@ public static class Play
             case "drive" when words.Length == 2 && int.TryParse(words[1], out int n): return Drive(n);
             case "turn": return Turn();
             case "load": Engine.Load(rest); return null;
-            case "show": return Show().Any() ? string.Join(Environment.NewLine, Show()) : "nothing shows";
+            case "show":
+                string shown = string.Join(Environment.NewLine, Show());
+                return shown != "" ? shown : "nothing shows";
         }
         return "unknown command: " + line.Trim() + " (wait S, tap NAME, swipe left|right, click NAME, key KEY [S], drive N, turn, load LEVEL, show)";
     }

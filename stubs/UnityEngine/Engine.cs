@@ -214,7 +214,7 @@ namespace UnityEngine
 
         static void Forget(Component c)
         {
-            if (c is MonoBehaviour b) { behaviours.Remove(b); Stop(b); invokes.RemoveAll(i => i.owner == b); }
+            if (c is MonoBehaviour b) { behaviours.Remove(b); Stop(b); b.CancelInvoke(); }
         }
 
         static void DestroyNow(GameObject g)
