@@ -16,6 +16,18 @@ public class LevelSelectionTests
     }
 
     [Fact]
+    public void ASecondFingerOnTheFrontItem_WhileTheFirstRestsElsewhere_OpensItsRace()
+    {
+        Session.Open("LevelSelection");
+        Play.Wait(0.5f);
+        Vector2 item = Camera.main.WorldToScreenPoint(GameObject.Find("full race").transform.position);
+        Input.mousePosition = Vector3.zero;
+        Input.touches = new[] { new Touch { position = Vector3.zero, phase = TouchPhase.Stationary }, new Touch { position = item, phase = TouchPhase.Began } };
+        Play.Wait(0.02f);
+        Assert.Equal("full", PlayerPrefs.GetString("RaceType"));
+    }
+
+    [Fact]
     public void ATapOnAnItemNotInFront_DoesNothing()
     {
         Session.Open("LevelSelection");
