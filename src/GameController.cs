@@ -174,12 +174,12 @@ public class GameController : MonoBehaviour {
 			if (pos [0] == "Player") {
 				// A rival race pays 5000 only for first place.
 				PlayerPrefs.SetInt ("gameEarning", PlayerPrefs.GetInt ("gameEarning") + 5000);
-				gameOver.GetChild (2).GetComponent<Text> ().text = min.ToString () + ":" + sec.ToString ();
+				gameOver.GetChild (2).GetComponent<Text> ().text = min.ToString () + ":" + sec.ToString ("00");
 				gameOver.GetChild (1).GetComponent<Text> ().color = Color.green;
 				gameOver.GetChild (5).GetComponent<Text> ().text = (min + 1).ToString () + ":33";
 			} else if (pos [1] == "Player") {
 				gameOver.GetChild (2).GetComponent<Text> ().text = (min-1).ToString () + ":12";
-				gameOver.GetChild (5).GetComponent<Text> ().text = min.ToString () + ":" + sec.ToString ();
+				gameOver.GetChild (5).GetComponent<Text> ().text = min.ToString () + ":" + sec.ToString ("00");
 				gameOver.GetChild (4).GetComponent<Text> ().color = Color.green;
 			}
 
@@ -194,7 +194,7 @@ public class GameController : MonoBehaviour {
 			// Prizes are 5000 for first, 2500 for second, 1000 for third and nothing for fourth.
 			if (pos [0] == "Player") {
 				PlayerPrefs.SetInt ("gameEarning", PlayerPrefs.GetInt ("gameEarning") + 5000);
-				gameOver.GetChild (2).GetComponent<Text> ().text = min.ToString () + ":" + sec.ToString ();
+				gameOver.GetChild (2).GetComponent<Text> ().text = min.ToString () + ":" + sec.ToString ("00");
 				gameOver.GetChild (1).GetComponent<Text> ().color = Color.green;
 				gameOver.GetChild (5).GetComponent<Text> ().text = (min + 1).ToString () + ":25";
 				gameOver.GetChild (8).GetComponent<Text> ().text = (min + 1).ToString () + ":38";
@@ -203,7 +203,7 @@ public class GameController : MonoBehaviour {
 			} else if (pos [1] == "Player") {
 				PlayerPrefs.SetInt ("gameEarning", PlayerPrefs.GetInt ("gameEarning") + 2500);
 				gameOver.GetChild (2).GetComponent<Text> ().text = (min-1).ToString () + ":10";
-				gameOver.GetChild (5).GetComponent<Text> ().text = min.ToString () + ":" + sec.ToString ();
+				gameOver.GetChild (5).GetComponent<Text> ().text = min.ToString () + ":" + sec.ToString ("00");
 				gameOver.GetChild (4).GetComponent<Text> ().color = Color.green;
 				gameOver.GetChild (8).GetComponent<Text> ().text = (min + 1).ToString () + ":16";
 				gameOver.GetChild (11).GetComponent<Text> ().text = (min + 2).ToString () + ":42";
@@ -212,7 +212,7 @@ public class GameController : MonoBehaviour {
 				PlayerPrefs.SetInt ("gameEarning", PlayerPrefs.GetInt ("gameEarning") + 1000);
 				gameOver.GetChild (2).GetComponent<Text> ().text =( min-2).ToString () + ":22";
 				gameOver.GetChild (5).GetComponent<Text> ().text = (min-1).ToString () + ":36";
-				gameOver.GetChild (8).GetComponent<Text> ().text = min.ToString () + ":" + sec.ToString ();
+				gameOver.GetChild (8).GetComponent<Text> ().text = min.ToString () + ":" + sec.ToString ("00");
 				gameOver.GetChild (7).GetComponent<Text> ().color = Color.green;
 				gameOver.GetChild (11).GetComponent<Text> ().text = (min + 1).ToString () + ":27";
 			
@@ -220,7 +220,7 @@ public class GameController : MonoBehaviour {
 				gameOver.GetChild (2).GetComponent<Text> ().text = (min-2).ToString () + ":41";
 				gameOver.GetChild (5).GetComponent<Text> ().text = (min-1).ToString () + ":06";
 				gameOver.GetChild (8).GetComponent<Text> ().text = (min-1).ToString () + ":18";
-				gameOver.GetChild (11).GetComponent<Text> ().text = min.ToString () + ":" + sec.ToString ();
+				gameOver.GetChild (11).GetComponent<Text> ().text = min.ToString () + ":" + sec.ToString ("00");
 				gameOver.GetChild (10).GetComponent<Text> ().color = Color.green;
 			
 			}

@@ -79,12 +79,12 @@ public class lap : MonoBehaviour {
 
 
 
-                    // For example, 125 s gives minu 2 and secon 5, and GameOver receives 3 and 5.
+                    // For example, 125 s gives minu 2 and secon 5, and GameOver receives 2 and 5.
                     int gameLast = (int)Time.timeSinceLevelLoad;
                     int minu = gameLast/60;
                     int secon = gameLast%60;
 
-                    GameObject.Find("GameController").GetComponent<GameController>().GameOver(minu+1, secon);
+                    GameObject.Find("GameController").GetComponent<GameController>().GameOver(minu, secon);
                    
 
                 }

@@ -34,18 +34,17 @@ public class timer : MonoBehaviour {
 			// for the first four seconds.
 			guiTime = (int)Time.timeSinceLevelLoad - 4;
 		}
-		// Example: 125 seconds shows "2:5"; seconds are not zero-padded.
+		// Example: 125 seconds shows "2:05".
 		minutes = guiTime / 60; 
 		seconds = guiTime % 60;
 		
-		// Runs every frame for as long as the remaining time is 0, so Timeup can start several
-		// coroutines.
-		if(minutes==0 && seconds==0 && PlayerPrefs.GetString("RaceType") == "time"){
+		// Runs once: "lose" is "yes" from then on, for the rest of the second at 0 too.
+		if(minutes==0 && seconds==0 && PlayerPrefs.GetString("RaceType") == "time" && PlayerPrefs.GetString("lose") != "yes"){
 			Timeup();
 			PlayerPrefs.SetString("lose","yes");
 		}
 
-		timetext.text  = minutes.ToString() + ":" + seconds.ToString();
+		timetext.text  = minutes.ToString() + ":" + seconds.ToString("00");
 	}
 
 	void Timeup() {
@@ -75,7 +74,6 @@ public class timer : MonoBehaviour {
 		canva.transform.GetChild(14).gameObject.SetActive(true);
 		gameOverAdd.gameObject.SetActive(true);
 		GameObject map1 = GameObject.Find("MapCamera");
-		// GameObject.Find only finds active objects, so a repeated call returns null here.
 		map1.SetActive(false);
 		
 		if(Application.platform == RuntimePlatform.Android)

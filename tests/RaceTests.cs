@@ -114,7 +114,7 @@ public class RaceTests
         Assert.Equal(5000, PlayerPrefs.GetInt("TotalEarning"));
         Assert.False(game.gameOver.gameObject.activeSelf);
 
-        Assert.Equal(("Player", Color.green), (Session.Row(1).text, Session.Row(1).color));
+        Assert.Equal(("Player", Color.green, "0:06"), (Session.Row(1).text, Session.Row(1).color, Session.Row(2).text));
         Assert.Equal(new[] { "Franklin", "Michel", "Trevor" }, new[] { 4, 7, 10 }.Select(i => Session.Row(i).text).OrderBy(t => t));
         Assert.Equal("$5000", game.gameOver.GetChild(14).GetChild(0).GetComponent<Text>().text);
         Play.Wait(3.9f);
