@@ -445,7 +445,7 @@ public class VehicleSelection : MonoBehaviour
                 // "Vehicle" holds the zero-based index, while the ownership keys "Vehicle1" to
                 // "Vehicle8" are one-based.
                 PlayerPrefs.SetInt("Vehicle", selectedVehicle);
-                Color32 col = (Color32)carmaterial[selectedVehicle].GetColor("_Color");
+                Color col = carmaterial[selectedVehicle].GetColor("_Color");
                 // The paint colour is mapped back to the same index order as the colour buttons:
                 // red 0, grey 1, blue 2, green 3, yellow 4. Black or any other colour leaves the
                 // saved "selectedColor" as it was.
@@ -1287,8 +1287,10 @@ public class VehicleSelection : MonoBehaviour
             PlayerPrefs.SetInt("check", 0);
             unlockDialog.SetActive(false);
             unlockmee.SetActive(false);
-            // The badge is hidden before the purchase, whether or not the purchase goes through.
+            // The badge is hidden before the purchase; showUnlockme then sets the badge and the
+            // select button for the car as it now stands.
             unlockFunction();
+            showUnlockme();
              totalEarningTxt.transform.GetComponent<TextMesh>().text = " " + PlayerPrefs.GetInt("TotalEarning") + " $";
         }
 
@@ -1311,7 +1313,8 @@ public class VehicleSelection : MonoBehaviour
     /// <summary>
     /// Shows the unlock badge only when the selected car is still locked and TotalEarning covers
     /// its price. Each case also saves a preset "selectedColor" for that car and makes the select
-    /// button's sprite fully transparent. Index 0 and every other case hide the badge.
+    /// button's sprite fully transparent. Index 0 and every other case hide the badge and make the
+    /// select button opaque again.
     /// </summary>
     void showUnlockme()
     {
@@ -1360,6 +1363,7 @@ public class VehicleSelection : MonoBehaviour
         else
         {
             unlockmee.SetActive(false);
+            selectButton.GetComponent<SpriteRenderer>().color = new Color32(255, 255, 255, 255);
         }
     }
     /// <summary>

@@ -45,6 +45,10 @@ public class GarageTests
         PlayerPrefs.SetInt("TotalEarning", 8000);
         Play.Click("SelectCar2");
         Assert.True(Session.Active("unlock badge"));
+        Assert.Equal(0f, Session.Get<SpriteRenderer>("select").color.a);
+        Play.Click("SelectCar1");
+        Assert.Equal(1f, Session.Get<SpriteRenderer>("select").color.a);
+        Play.Click("SelectCar2");
         Play.Click("select");
         Play.Click("no");
         Assert.False(Session.Active("unlockDialog"));
@@ -55,6 +59,7 @@ public class GarageTests
         Assert.Equal(1, PlayerPrefs.GetInt("Vehicle2"));
         Assert.Equal(500, PlayerPrefs.GetInt("TotalEarning"));
         Assert.False(Session.Active("locked"));
+        Assert.Equal(1f, Session.Get<SpriteRenderer>("select").color.a);
     }
 
     [Fact]
