@@ -26,7 +26,7 @@ public class lookAt : MonoBehaviour
         if(target.gameObject.activeInHierarchy)
         {
 		    transform.LookAt (target.position);
-        }else
+        }else if (gunCam != null)
         {
             transform.LookAt(gunCam.position);
         }
