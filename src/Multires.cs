@@ -19,23 +19,23 @@ public class Multires : MonoBehaviour {
 		float height = Screen.height ;
 		Screen.orientation = ScreenOrientation.Landscape; //Lock orientation 
 
-		render = (SpriteRenderer)gameObject.GetComponent<SpriteRenderer>().GetComponent<Renderer>();
+		render = gameObject.GetComponent<SpriteRenderer>();
   
 		Vector3 spriteWidth = Camera.main.WorldToScreenPoint(render.transform.localScale);
         
-		float hgt = transform.localScale.x;
+		float oldW = transform.localScale.x;
       
-		float kappa = transform.localScale.y;
+		float oldH = transform.localScale.y;
       
 		// Example: on 1920x1080 (ratio 1.778) a width scale of 1 becomes 1 * 0.6 * 1.778 = 1.067.
-		float newW = (hgt*480.0f / 800.0f * width / height);  
+		float newW = (oldW*y / x * width / height);  
 		// newH is computed but not applied; only the X scale and X position change.
-		float newH = (kappa*800.0f / 480.0f * width / height);  
+		float newH = (oldH*x / y * width / height);  
       
 		transform.localScale = new Vector3(newW,transform.localScale.y,transform.localScale.z);
 		// X position is scaled by the same factor so sprites keep their relative horizontal
 		// spacing.
-		float newX = transform.localPosition.x * 480.0f / 800.0f * width / height;   
+		float newX = transform.localPosition.x * y / x * width / height;   
 		transform.localPosition = new Vector3(newX,transform.localPosition.y,transform.localPosition.z);
 	}
 }
