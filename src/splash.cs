@@ -13,8 +13,7 @@ public class splash : MonoBehaviour {
 		PlayerPrefs.SetInt("ACGameOver" , 0);
 		PlayerPrefs.SetInt("AdColony" , 0);
 		PlayerPrefs.SetInt("NewCB" , 0);
-		// -1 is SleepTimeout.NeverSleep.
-		Screen.sleepTimeout = -1;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		StartCoroutine("wait");
 	}
 

@@ -210,6 +210,7 @@ namespace UnityEngine
         public static ScreenOrientation orientation = ScreenOrientation.Portrait;
         public static int sleepTimeout = -2;
     }
+    public static class SleepTimeout { public const int NeverSleep = -1; }
 
     public enum RuntimePlatform { LinuxPlayer, Android, IPhonePlayer }
     public static class Application
