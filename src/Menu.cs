@@ -33,7 +33,7 @@ public class Menu : MonoBehaviour {
 		}
 		
 		// "FirstTime" reads 0 when the key has never been written, so this block runs once per
-		// install until line 193 sets it to 1.
+		// install until its last line sets it to 1.
 		if(PlayerPrefs.GetInt("FirstTime")==0)
 		{
 			
@@ -63,7 +63,7 @@ public class Menu : MonoBehaviour {
 			PlayerPrefs.SetInt("LevelEngine7" , 1);
 			PlayerPrefs.SetInt("LevelEngine8" , 1);
 			// Engine values seed maxDrive; Fire values seed handling; Nitrous values seed nitrous
-			// (lines 152-189).
+			// (on the vehicals below).
 			PlayerPrefs.SetInt("Engine1" , 60);
 			PlayerPrefs.SetInt("Engine2" , 60);
 			PlayerPrefs.SetInt("Engine3" , 65);
